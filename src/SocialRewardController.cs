@@ -43,6 +43,10 @@ public class SocialRewardController : MonoBehaviour {
 		}
 	}
 
+	private void OnDestroy () {
+		LabCave.Bridge.OnPackageInstalled -= this.checkPackageInstalled;
+	}
+
 	/// <summary>
 	/// Only positive results are acted on. A false result leaves the entry unchanged.
 	/// </summary>
